@@ -9,7 +9,7 @@ namespace Benchmarking.Charts
     {
         protected bool forced_refresh = false;
 
-        private IContainer components = null;
+        private IContainer components = new Container();
 
         /// <summary>
         /// Hides Component.DesignMode, which is unset inside the constructor; the entry assembly is
@@ -22,14 +22,14 @@ namespace Benchmarking.Charts
             InitializeComponent();
             if (DesignMode)
             {
-                var t = new System.Windows.Forms.Timer();
+                var t = new System.Windows.Forms.Timer(components);
                 t.Tick += (a, b) => Refresh();
                 t.Interval = 700;
                 t.Enabled = true;
             }
             else
             {
-                var t = new System.Windows.Forms.Timer();
+                var t = new System.Windows.Forms.Timer(components);
                 t.Tick += (a, b) =>
                     {
                         // Set before Refresh so that Display, which Refresh runs synchronously,

@@ -8,6 +8,7 @@ public class Probe : MarshalByRefObject
     public class Surface : RenderSurface
     {
         public int Paints, Timed;
+        public bool Flag => forced_refresh;
 
         protected override void Display(PaintEventArgs e)
         {
@@ -53,6 +54,17 @@ public class RenderSurfaceTests
     {
         var counts = new Probe().Run();
         Assert.True(counts[1] > 0);
+    }
+
+    [Fact]
+    public void DisposeStopsTimer()
+    {
+        var s = new Probe.Surface();
+        s.Dispose();
+        var end = DateTime.Now.AddSeconds(1);
+        while (DateTime.Now < end)
+            Application.DoEvents();
+        Assert.False(s.Flag);
     }
 
     [Fact]

@@ -23,14 +23,14 @@ namespace Benchmarking.Charts
             if (DesignMode)
             {
                 var t = new System.Windows.Forms.Timer(components);
-                t.Tick += (a, b) => Refresh();
+                t.Tick += (s, e) => Refresh();
                 t.Interval = 700;
                 t.Enabled = true;
             }
             else
             {
                 var t = new System.Windows.Forms.Timer(components);
-                t.Tick += (a, b) =>
+                t.Tick += (s, e) =>
                     {
                         // Set before Refresh so that Display, which Refresh runs synchronously,
                         // sees this paint as timed.

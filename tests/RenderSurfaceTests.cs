@@ -25,11 +25,16 @@ public class Probe : MarshalByRefObject
         {
             f.Controls.Add(s);
             f.Show();
-            var end = DateTime.Now.AddSeconds(2);
-            while (DateTime.Now < end)
-                Application.DoEvents();
+            Pump(2);
         }
         return new[] { s.Paints, s.Timed };
+    }
+
+    public static void Pump(int seconds)
+    {
+        var end = DateTime.Now.AddSeconds(seconds);
+        while (DateTime.Now < end)
+            Application.DoEvents();
     }
 }
 
@@ -61,9 +66,7 @@ public class RenderSurfaceTests
     {
         var s = new Probe.Surface();
         s.Dispose();
-        var end = DateTime.Now.AddSeconds(1);
-        while (DateTime.Now < end)
-            Application.DoEvents();
+        Probe.Pump(1);
         Assert.False(s.Flag);
     }
 
